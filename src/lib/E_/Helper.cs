@@ -21,7 +21,17 @@ namespace Eclr
 		}
 		public static unsafe void Move(void* dst, void* src, uint size)
 		{
-
+			var dp = (byte*)dst;
+			var sp = (byte*)src;
+			if (dp <= sp)
+			{
+				Eclr.Helper.Copy(dst, src, size);
+				return;
+			}
+			for (uint i = size; i != 0; --i)
+			{
+				dp[i - 1] = sp[i - 1];
+			}
 		}
 		public static unsafe void Clear(void* dst, nuint size)
 		{
@@ -52,6 +62,7 @@ namespace Eclr
 		}
 		public static unsafe void printf(byte* buffer)
 		{
+			System.Console.Write(Eclr.Helper.ReadString(buffer));
 		}
 		public static unsafe void ItoS(byte* buffer, byte* format, int value)
 		{
@@ -93,15 +104,39 @@ namespace Eclr
         }
         public static unsafe byte* StrStr(byte* buffer, byte* search)
         {
-            return null;
+			for (; ; ++buffer)
+			{
+				uint i = 0;
+				while (search[i] != 0 && buffer[i] == search[i])
+				{
+					++i;
+				}
+				if (search[i] == 0)
+				{
+					return buffer;
+				}
+				if (*buffer == 0)
+				{
+					return null;
+				}
+			}
         }
         public static bool IsLittleEndian()
         {
-            return false;
+            return System.BitConverter.IsLittleEndian;
         }
 		public static unsafe int StrCmp(byte* string1, byte* string2)
 		{
-		    return 0;
+			while (*string1 != 0 && *string1 == *string2)
+			{
+				++string1;
+				++string2;
+			}
+			return *string1 - *string2;
+		}
+		internal static unsafe string ReadString(byte* text)
+		{
+			return System.Runtime.InteropServices.Marshal.PtrToStringUTF8((nint)text);
 		}
 		public static void DTNow(ref System.DateTime dateTime)
 		{
