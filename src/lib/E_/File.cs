@@ -24,6 +24,7 @@ namespace Eclr
 		public ushort TableEntry;
 		public bool IsUsed;
 		public bool IsReserved;
+		private System.IO.FileStream Stream;
 
 		[Eclr.ArrayShapeAttribute(8), Eclr.Managed()]
 		private static Eclr.File[] FileSlotList;
@@ -45,31 +46,71 @@ namespace Eclr
 
 		public unsafe bool Open(byte* pathName, ushort fileMode)
 		{
-			return false;
+			string path = Eclr.Helper.ReadString(pathName);
+			try
+			{
+				this.Stream = new System.IO.FileStream(path, fileMode == (ushort)Eclr.FileMode.Create ? System.IO.FileMode.Create : System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None);
+			}
+			catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
+			{
+				return false;
+			}
+
+			lock (Eclr.File.FileSlotList)
+			{
+				this.FileName = (byte*)System.Runtime.InteropServices.Marshal.StringToCoTaskMemUTF8(path);
+				this.IsUsed = true;
+			}
+			return true;
 		}
 		public unsafe int Read(void* buffer, uint offset, uint count)
 		{
-			return 0;
+			return this.Stream?.Read(new System.Span<byte>((byte*)buffer + offset, (int)count)) ?? -1;
 		}
 		public unsafe int Write(void* buffer, uint offset, uint count)
 		{
-			return 0;
+			if (this.Stream == null)
+			{
+				return -1;
+			}
+			this.Stream.Write(new System.ReadOnlySpan<byte>((byte*)buffer + offset, (int)count));
+			return (int)count;
 		}
 		public int Seek(int offset, ushort origin)
 		{
-			return 0;
+			return (int?)this.Stream?.Seek(offset, (System.IO.SeekOrigin)origin) ?? -1;
 		}
 		public int Tell()
 		{
-			return 0;
+			return (int?)this.Stream?.Position ?? -1;
 		}
-		public bool Close()
+		public unsafe bool Close()
 		{
-			return false;
+			if (this.Stream == null)
+			{
+				return false;
+			}
+			this.Stream.Dispose();
+			this.Stream = null;
+
+			lock (Eclr.File.FileSlotList)
+			{
+				System.Runtime.InteropServices.Marshal.FreeCoTaskMem((nint)this.FileName);
+				this.FileName = null;
+				this.IsUsed = false;
+				this.IsReserved = false;
+			}
+			return true;
 		}
 		public static unsafe bool Delete(byte* pathName)
 		{
-			return false;
+			System.IO.FileInfo file = new System.IO.FileInfo(Eclr.Helper.ReadString(pathName));
+			if (!file.Exists)
+			{
+				return false;
+			}
+			file.Delete();
+			return true;
 		}
 		[Eclr.Managed()]
 		public static Eclr.File GetFreeFileSlot()
