@@ -66,41 +66,64 @@ namespace Eclr
 		}
 		public static unsafe void ItoS(byte* buffer, byte* format, int value)
 		{
+			Eclr.Helper.WriteString(buffer, format, value);
 		}
 		public static unsafe void ItoS(byte* buffer, byte* format, long value)
 		{
+			Eclr.Helper.WriteString(buffer, format, value);
 		}
 		public static unsafe void ItoS(byte* buffer, byte* format, int value, ushort type)
 		{
+			Eclr.Helper.ItoS(buffer, format, (long)value, type);
 		}
 		public static unsafe void ItoS(byte* buffer, byte* format, long value, ushort type)
 		{
+			System.IFormattable number = (System.TypeCode)type switch
+			{
+				System.TypeCode.SByte => (sbyte)value,
+				System.TypeCode.Byte => (byte)value,
+				System.TypeCode.Int16 => (short)value,
+				System.TypeCode.UInt16 => (ushort)value,
+				System.TypeCode.Int32 => (int)value,
+				System.TypeCode.UInt32 => (uint)value,
+				System.TypeCode.UInt64 => (ulong)value,
+				_ => value
+			};
+			Eclr.Helper.WriteString(buffer, format, number);
 		}
 		public static unsafe void FtoS(byte* buffer, byte* format, float value)
 		{
+			Eclr.Helper.WriteString(buffer, format, value);
 		}
 		public static unsafe void DtoS(byte* buffer, byte* format, double value)
 		{
+			Eclr.Helper.WriteString(buffer, format, value);
 		}
 		public static unsafe int StoI(byte* buffer, byte* format)
 		{
-		    return 0;
+			var style = Eclr.Helper.ReadString(format) is "X" or "x" ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Integer;
+			int.TryParse(Eclr.Helper.ReadString(buffer), style, System.Globalization.CultureInfo.InvariantCulture, out int result);
+			return result;
 		}
 		public static unsafe float StoF(byte* buffer, byte* format)
 		{
-		    return 0;
+			bool performed;
+			return Eclr.Helper.StoF2(buffer, &performed);
 		}
 		public static unsafe double StoD(byte* buffer, byte* format)
 		{
-		    return 0;
+			bool performed;
+			return Eclr.Helper.StoD2(buffer, &performed);
 		}
 		public static unsafe float StoF2(byte* buffer, bool* bConversionPerformed)
         {
-            return 0;
+			*bConversionPerformed = float.TryParse(Eclr.Helper.ReadString(buffer), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float result);
+			return result;
         }
 		public static unsafe double StoD2(byte* buffer, bool* bConversionPerformed)
         {
-            return 0;
+			*bConversionPerformed = double.TryParse(Eclr.Helper.ReadString(buffer), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double result);
+			return result;
         }
         public static unsafe byte* StrStr(byte* buffer, byte* search)
         {
@@ -138,11 +161,19 @@ namespace Eclr
 		{
 			return System.Runtime.InteropServices.Marshal.PtrToStringUTF8((nint)text);
 		}
+		private static unsafe void WriteString(byte* buffer, byte* format, System.IFormattable value)
+		{
+			byte[] text = System.Text.Encoding.UTF8.GetBytes(value.ToString(Eclr.Helper.ReadString(format), System.Globalization.CultureInfo.InvariantCulture));
+			System.Runtime.InteropServices.Marshal.Copy(text, 0, (nint)buffer, text.Length);
+			buffer[text.Length] = 0;
+		}
 		public static void DTNow(ref System.DateTime dateTime)
 		{
+			dateTime = System.DateTime.Now;
 		}
 		public static unsafe void DTtoS(byte* buffer, byte* format, ref System.DateTime dateTime)
 		{
+			Eclr.Helper.WriteString(buffer, format, dateTime);
 		}
 		public static ushort GetHandle()
 		{
