@@ -58,7 +58,7 @@ namespace Eclr
 		}
 		public static ushort GetType(nuint rthndl)
 		{
-		    return 0;
+			return (ushort)System.Type.GetTypeCode(Eclr.Helper.TypeOf(rthndl));
 		}
 		public static unsafe void printf(byte* buffer)
 		{
@@ -181,11 +181,15 @@ namespace Eclr
 		}
 		public static bool IsEnum(nuint rthndl)
 		{
-		    return false;
+			return Eclr.Helper.TypeOf(rthndl).IsEnum;
         }
 		public static ushort GetEnumUnderlyingType(nuint rthndl)
 		{
-		    return 0;
+			return (ushort)System.Type.GetTypeCode(Eclr.Helper.TypeOf(rthndl).GetEnumUnderlyingType());
         }
+		internal static System.Type TypeOf(nuint rthndl)
+		{
+			return System.Type.GetTypeFromHandle(System.RuntimeTypeHandle.FromIntPtr((nint)rthndl));
+		}
 	}
 }

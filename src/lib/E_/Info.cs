@@ -4,26 +4,36 @@ namespace Eclr
 	{
 		public static ushort GetType(nuint rtihndl)
 		{
-		    return 0;
+			return Eclr.Helper.GetType(rtihndl);
 		}
 		public static nuint GetFieldInfo(nuint rtihndl, int idx)
 		{
-		    return 0;
+			System.Reflection.FieldInfo[] fields = Eclr.Helper.TypeOf(rtihndl).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+			if (idx < 0 || idx >= fields.Length)
+			{
+				return 0;
+			}
+			return (nuint)fields[idx].FieldHandle.Value;
 		}
 		public static int GetSize(nuint rtihndl)
 		{
-		    return 0;
+			return System.Runtime.CompilerServices.RuntimeHelpers.SizeOf(Eclr.Helper.TypeOf(rtihndl).TypeHandle);
 		}
 	}
 	public static class FieldInfo
 	{
 		public static nuint GetTypeInfo(nuint rfihndl)
 		{
-		    return 0;
+			return (nuint)Eclr.FieldInfo.FieldOf(rfihndl).FieldType.TypeHandle.Value;
 		}
 		public static int GetOffset(nuint rfihndl)
 		{
-		    return 0;
+			System.Reflection.FieldInfo field = Eclr.FieldInfo.FieldOf(rfihndl);
+			return (int)System.Runtime.InteropServices.Marshal.OffsetOf(field.DeclaringType, field.Name);
+		}
+		private static System.Reflection.FieldInfo FieldOf(nuint rfihndl)
+		{
+			return System.Reflection.FieldInfo.GetFieldFromHandle(System.RuntimeFieldHandle.FromIntPtr((nint)rfihndl));
 		}
 	}
 }
