@@ -17,7 +17,7 @@ namespace Eclr
 		}
 		public static int GetSize(nuint rtihndl)
 		{
-			return System.Runtime.CompilerServices.RuntimeHelpers.SizeOf(Eclr.Helper.TypeOf(rtihndl).TypeHandle);
+			return System.Runtime.CompilerServices.RuntimeHelpers.SizeOf(System.RuntimeTypeHandle.FromIntPtr((nint)rtihndl));
 		}
 	}
 	public static class FieldInfo
