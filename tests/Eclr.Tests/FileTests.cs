@@ -82,7 +82,7 @@ namespace Eclr.Tests
 			Xunit.Assert.Equal(-1, file.Seek(0, (ushort)Eclr.FileSeekOrigin.Begin));
 			Xunit.Assert.Equal(-1, file.Tell());
 			Xunit.Assert.False(file.Close());
-			file.IsReserved = false;
+			Xunit.Assert.False(file.IsReserved);
 		}
 	}
 }

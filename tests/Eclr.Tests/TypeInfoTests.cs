@@ -9,6 +9,18 @@ namespace Eclr.Tests
 			public double c;
 		}
 
+		public struct Flags
+		{
+			public bool a;
+			public char b;
+		}
+
+		public class Node
+		{
+			public int a;
+			public long b;
+		}
+
 		public enum Small : ushort
 		{
 			One = 1
@@ -36,6 +48,13 @@ namespace Eclr.Tests
 			Xunit.Assert.Equal(HandleOf(typeof(int)), Eclr.FieldInfo.GetTypeInfo(Eclr.TypeInfo.GetFieldInfo(rec, 1)));
 			Xunit.Assert.Equal(0u, Eclr.TypeInfo.GetFieldInfo(rec, 3));
 			Xunit.Assert.Equal(18, Eclr.Helper.GetType(HandleOf(typeof(string))));
+		}
+
+		[Xunit.Fact]
+		public void GivesManagedOffsetsOfClassAndNonBlittableFields()
+		{
+			Xunit.Assert.Equal(2, Eclr.FieldInfo.GetOffset(Eclr.TypeInfo.GetFieldInfo(HandleOf(typeof(Flags)), 1)));
+			Xunit.Assert.Equal(8, Eclr.FieldInfo.GetOffset(Eclr.TypeInfo.GetFieldInfo(HandleOf(typeof(Node)), 0)));
 		}
 
 		[Xunit.Fact]

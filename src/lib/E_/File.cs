@@ -88,6 +88,10 @@ namespace Eclr
 		{
 			if (this.Stream == null)
 			{
+				lock (Eclr.File.FileSlotList)
+				{
+					this.IsReserved = false;
+				}
 				return false;
 			}
 			this.Stream.Dispose();
@@ -109,7 +113,14 @@ namespace Eclr
 			{
 				return false;
 			}
-			file.Delete();
+			try
+			{
+				file.Delete();
+			}
+			catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
+			{
+				return false;
+			}
 			return true;
 		}
 		[Eclr.Managed()]

@@ -29,7 +29,20 @@ namespace Eclr
 		public static int GetOffset(nuint rfihndl)
 		{
 			System.Reflection.FieldInfo field = Eclr.FieldInfo.FieldOf(rfihndl);
-			return (int)System.Runtime.InteropServices.Marshal.OffsetOf(field.DeclaringType, field.Name);
+			// The field's address less that of the instance's first byte, where a StrongBox<byte>'s Value lies.
+			System.Reflection.Emit.DynamicMethod method = new System.Reflection.Emit.DynamicMethod("GetOffset", typeof(nint), new[] { typeof(object) }, typeof(Eclr.FieldInfo).Module, true);
+			System.Reflection.Emit.ILGenerator il = method.GetILGenerator();
+			il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+			if (field.DeclaringType.IsValueType)
+			{
+				il.Emit(System.Reflection.Emit.OpCodes.Unbox, field.DeclaringType);
+			}
+			il.Emit(System.Reflection.Emit.OpCodes.Ldflda, field);
+			il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+			il.Emit(System.Reflection.Emit.OpCodes.Ldflda, typeof(System.Runtime.CompilerServices.StrongBox<byte>).GetField("Value"));
+			il.Emit(System.Reflection.Emit.OpCodes.Sub);
+			il.Emit(System.Reflection.Emit.OpCodes.Ret);
+			return (int)method.CreateDelegate<System.Func<object, nint>>()(System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(field.DeclaringType));
 		}
 		private static System.Reflection.FieldInfo FieldOf(nuint rfihndl)
 		{
