@@ -26,13 +26,13 @@ namespace Eclr
 		public bool IsReserved;
 		private System.IO.FileStream Stream;
 
-		[Eclr.ArrayShapeAttribute(8), Eclr.Managed()]
+		[Eclr.ArrayShapeAttribute(Eclr.File.nFileSlot), Eclr.Managed()]
 		private static Eclr.File[] FileSlotList;
 
 		[Eclr.Managed()]
 		static File()
 		{
-			File.FileSlotList = new Eclr.File[8];
+			File.FileSlotList = new Eclr.File[Eclr.File.nFileSlot];
 		}
 		[Eclr.Managed()]
 		protected File()
@@ -130,8 +130,8 @@ namespace Eclr
 
 			lock (Eclr.File.FileSlotList)
 			{
-				bool flag = false;
-				for (ushort i = 0; i < 8; ++i)
+				bool found = false;
+				for (ushort i = 0; i < Eclr.File.nFileSlot; ++i)
 				{
 				    file = Eclr.File.FileSlotList[i];
 				    if (file != null)
@@ -139,15 +139,15 @@ namespace Eclr
                         if (!file.IsReserved)
                         {
                             file.IsReserved = true;
-                            flag = true;
+                            found = true;
                             break;
                         }
 				    }
                     file = null;
                 }
-				if (!flag)
+				if (!found)
 				{
-					for (ushort i = 0; i < 8; ++i)
+					for (ushort i = 0; i < Eclr.File.nFileSlot; ++i)
 					{
 						if (File.FileSlotList[i] == null)
 						{
@@ -170,7 +170,7 @@ namespace Eclr
 
 			lock (Eclr.File.FileSlotList)
 			{
-				if ((nTableEntry - 1) >= 0 && (nTableEntry - 1) < 8)
+				if ((nTableEntry - 1) >= 0 && (nTableEntry - 1) < Eclr.File.nFileSlot)
 				{
 					file = Eclr.File.FileSlotList[(nTableEntry - 1)];
 				}
@@ -185,7 +185,7 @@ namespace Eclr
 
 			lock (Eclr.File.FileSlotList)
 			{ 
-				for (ushort i = 0; i < 8; ++i)
+				for (ushort i = 0; i < Eclr.File.nFileSlot; ++i)
 				{
 					if (Eclr.File.FileSlotList[i] != null &&
 						Eclr.File.FileSlotList[i].IsUsed &&
