@@ -76,27 +76,27 @@ namespace Eclr
 		}
 		public static uint shl(uint a, ushort shift)
 		{
-			return a << (int)shift;
+			return a << shift;
 		}
 		public static ulong shll(ulong a, ushort shift)
 		{
-			return a << (int)shift;
+			return a << shift;
 		}
 		public static int shr(int a, ushort shift)
 		{
-			return a >> (int)shift;
+			return a >> shift;
 		}
 		public static long shrl(long a, ushort shift)
 		{
-			return a >> (int)shift;
+			return a >> shift;
 		}
 		public static uint shru(uint a, ushort shift)
 		{
-			return a >> (int)shift;
+			return a >> shift;
 		}
 		public static ulong shrul(ulong a, ushort shift)
 		{
-			return a >> (int)shift;
+			return a >> shift;
 		}
 		public static bool ceq(int a, int b)
 		{
@@ -284,63 +284,63 @@ namespace Eclr
 		}
 		public static float Sin(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Sin((double)a));
+			return System.Convert.ToSingle(System.Math.Sin(a));
 		}
 		public static float Cos(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Cos((double)a));
+			return System.Convert.ToSingle(System.Math.Cos(a));
 		}
 		public static float Tan(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Tan((double)a));
+			return System.Convert.ToSingle(System.Math.Tan(a));
 		}
 		public static float Asin(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Asin((double)a));
+			return System.Convert.ToSingle(System.Math.Asin(a));
 		}
 		public static float Acos(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Acos((double)a));
+			return System.Convert.ToSingle(System.Math.Acos(a));
 		}
 		public static float Atan(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Atan((double)a));
+			return System.Convert.ToSingle(System.Math.Atan(a));
 		}
 		public static float Exp(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Exp((double)a));
+			return System.Convert.ToSingle(System.Math.Exp(a));
 		}
 		public static float Log(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Log((double)a));
+			return System.Convert.ToSingle(System.Math.Log(a));
 		}
 		public static float Log10(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Log10((double)a));
+			return System.Convert.ToSingle(System.Math.Log10(a));
 		}
 		public static float Sqrt(float a)
 		{
-			return System.Convert.ToSingle(System.Math.Sqrt((double)a));
+			return System.Convert.ToSingle(System.Math.Sqrt(a));
 		}
 		public static float Pow(float a, float b)
 		{
-			return System.Convert.ToSingle(System.Math.Pow((double)a, (double)b));
+			return System.Convert.ToSingle(System.Math.Pow(a, b));
 		}
 		public static float PowU4(float a, uint b)
 		{
-			return System.Convert.ToSingle(System.Math.Pow((double)a, (double)b));
+			return System.Convert.ToSingle(System.Math.Pow(a, b));
 		}
 		public static float PowI4(float a, int b)
 		{
-			return System.Convert.ToSingle(System.Math.Pow((double)a, (double)b));
+			return System.Convert.ToSingle(System.Math.Pow(a, b));
 		}
 		public static uint U4mulF(uint a, float b)
 		{
-			return (uint)((double)a * System.Convert.ToDouble(b) + System.Convert.ToDouble(0.5f));
+			return (uint)(a * System.Convert.ToDouble(b) + 0.5);
 		}
 		public static uint U4divF(uint a, float b)
 		{
-			return (uint)((double)a / System.Convert.ToDouble(b) + System.Convert.ToDouble(0.5f));
+			return (uint)(a / System.Convert.ToDouble(b) + 0.5);
 		}
 	}
 	public static class Environment
